@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Microsoft.Build.Framework;
 using Microsoft.Build.Utilities;
 
@@ -28,21 +29,31 @@ namespace TV4Home.MsBuildTasks
 
             WindowsInstaller.View view = db.OpenView("SELECT Property,Value FROM Property");
 
-            view.Execute(null);
-            WindowsInstaller.Record rec;
-            while ((rec = view.Fetch()) != null)
+            try
             {
-                // StringData is 1-based, following the SELECT column order: 1 is Property, 2 is
-                // Value.
-                if (rec.StringData[1] == PropertyName)
+                view.Execute(null);
+                WindowsInstaller.Record rec;
+                while ((rec = view.Fetch()) != null)
                 {
-                    Result = rec.StringData[2];
-                    return true;
+                    // StringData is 1-based, following the SELECT column order: 1 is Property, 2 is
+                    // Value.
+                    if (rec.StringData[1] == PropertyName)
+                    {
+                        Result = rec.StringData[2];
+                        return true;
+                    }
                 }
-            }
 
-            // Reaching here means no row matched. Result stays unset and the build step fails.
-            return false;
+                // Reaching here means no row matched. Result stays unset and the build step fails.
+                return false;
+            }
+            finally
+            {
+                // Closing the view and releasing both handles unlocks the package file.
+                view.Close();
+                Marshal.ReleaseComObject(view);
+                Marshal.ReleaseComObject(db);
+            }
         }
     }
 }

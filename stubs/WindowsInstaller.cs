@@ -17,6 +17,8 @@ namespace WindowsInstaller
         void Execute(Record parameters);
 
         Record Fetch();
+
+        void Close();
     }
 
     public interface Record
